@@ -350,8 +350,9 @@ namespace Discord_RPC_Editor
 
         private void KillPresenceButton_Click(object sender, EventArgs e)
         {
-            // Does nothing before the first launch, when clientMain is still null.
+            // Does nothing before the first launch, or after a terminate, when clientMain is null.
             clientMain?.Deinitialize();
+            clientMain = null;
         }
 
         /// <summary>
