@@ -4,7 +4,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Pipes;
 using System.Linq;
@@ -104,10 +103,7 @@ namespace DiscordStandIn
                         ActivitySet?.Invoke(clientId, activity);
                         var data = (JObject)activity?.DeepClone();
                         // The library fails on an empty object such as "assets":{}.
-                        foreach (var empty in data?.Properties().Where(p => p.Value is JObject o && !o.HasValues).ToList() ?? new List<JProperty>())
-                        {
-                            empty.Remove();
-                        }
+                        data?.Properties().Where(p => p.Value is JObject o && !o.HasValues).ToList().ForEach(p => p.Remove());
                         Write(pipe, Frame, new JObject { ["cmd"] = "SET_ACTIVITY", ["evt"] = null, ["nonce"] = payload["nonce"], ["data"] = data });
                     }
                     else
