@@ -151,8 +151,8 @@ namespace Discord_RPC_Editor
         static DiscordRpcClient clientMain;
 
         /// <summary>
-        /// Creates a new client on every click and keeps only the newest one in clientMain, so
-        /// Terminate stops only the most recent client.
+        /// Creates a new client on every click and disposes the previous one, so only the newest
+        /// stays connected, in clientMain, for Terminate to stop.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -163,6 +163,7 @@ namespace Discord_RPC_Editor
             // Replaces the trace logger assigned in the initializer, so only warnings and above
             // are logged.
             client.Logger = new ConsoleLogger() { Level = LogLevel.Warning };
+            clientMain?.Dispose();
             clientMain = client;
             // Subscribe to events
             client.OnReady += (senderb, args) =>
@@ -233,77 +234,87 @@ namespace Discord_RPC_Editor
             {
                 state = StateBox.Text;
             }
-            // For example, 1700000000 becomes 2023-11-14 22:13:20 UTC.
-            DateTime timestampDate = DateTimeOffset.FromUnixTimeSeconds(unixTimestamp).UtcDateTime;
-            // Prepare the buttons
-            List<DiscordRPC.Button> buttons = new List<DiscordRPC.Button>();
-            // Each checked button is sent with its text as typed, including placeholder text,
-            // because nothing filters it out.
-            if (ButtonCheck1.Checked)
+            // A number outside the range FromUnixTimeSeconds takes, such as milliseconds, and a
+            // button URL or text that the library refuses end the click with an error message
+            // instead of a crash; no presence is sent then.
+            try
             {
-                buttons.Add(new DiscordRPC.Button
+                // For example, 1700000000 becomes 2023-11-14 22:13:20 UTC.
+                DateTime timestampDate = DateTimeOffset.FromUnixTimeSeconds(unixTimestamp).UtcDateTime;
+                // Prepare the buttons
+                List<DiscordRPC.Button> buttons = new List<DiscordRPC.Button>();
+                // Each checked button is sent with its text as typed, including placeholder text,
+                // because nothing filters it out.
+                if (ButtonCheck1.Checked)
                 {
-                    Label = Button1Text.Text,
-                    Url = Button1URL.Text
-                });
-            }
-            if (ButtonCheck2.Checked)
-            {
-                buttons.Add(new DiscordRPC.Button
-                {
-                    Label = Button2Text.Text,
-                    Url = Button2URL.Text
-                });
-            }
-            if (placeholders.ContainsKey(BigImageTextbox) && BigImageTextbox.Text != placeholders[BigImageTextbox])
-            {
-                bigImageKey = BigImageTextbox.Text;
-            }
-
-            // The non-short-circuit & still works, because the key is present in the map, so the
-            // indexer on the right does not throw.
-            if (placeholders.ContainsKey(BigImageText) & BigImageText.Text != placeholders[BigImageText])
-            {
-                bigImageText = BigImageText.Text;
-            }
-
-            if (placeholders.ContainsKey(SmallImageTextBox) && SmallImageTextBox.Text != placeholders[SmallImageTextBox])
-            {
-                smallImageKey = SmallImageTextBox.Text;
-            }
-
-            if (placeholders.ContainsKey(SmallImageText) & SmallImageText.Text != placeholders[SmallImageText])
-            {
-                smallImageText = SmallImageText.Text;
-            }
-
-
-            string bigImageKey1 = bigImageKey;
-            string bigImageText1 = bigImageText;
-            string smallImageKey1 = smallImageKey;
-            string smallImageText1 = smallImageText;
-            string stateText = state;
-            string detailsText = details;
-            DateTime CURRENTTIMESTAMPS = timestampDate;
-            List<DiscordRPC.Button> buttons1 = buttons;
-
-
-            // The small image key is sent as null rather than as an empty or whitespace string.
-            // Every other field may be sent as an empty string.
-            client.SetPresence(new RichPresence
-            {
-                Details = detailsText,
-                State = stateText,
-                Timestamps = new DiscordRPC.Timestamps(CURRENTTIMESTAMPS),
-                Buttons = buttons1.ToArray(),
-                Assets = new DiscordRPC.Assets
-                {
-                    LargeImageKey = bigImageKey1,
-                    LargeImageText = bigImageText1,
-                    SmallImageKey = !string.IsNullOrWhiteSpace(smallImageKey1) ? smallImageKey1 : null,
-                    SmallImageText = smallImageText1
+                    buttons.Add(new DiscordRPC.Button
+                    {
+                        Label = Button1Text.Text,
+                        Url = Button1URL.Text
+                    });
                 }
-            });
+                if (ButtonCheck2.Checked)
+                {
+                    buttons.Add(new DiscordRPC.Button
+                    {
+                        Label = Button2Text.Text,
+                        Url = Button2URL.Text
+                    });
+                }
+                if (placeholders.ContainsKey(BigImageTextbox) && BigImageTextbox.Text != placeholders[BigImageTextbox])
+                {
+                    bigImageKey = BigImageTextbox.Text;
+                }
+
+                // The non-short-circuit & still works, because the key is present in the map, so the
+                // indexer on the right does not throw.
+                if (placeholders.ContainsKey(BigImageText) & BigImageText.Text != placeholders[BigImageText])
+                {
+                    bigImageText = BigImageText.Text;
+                }
+
+                if (placeholders.ContainsKey(SmallImageTextBox) && SmallImageTextBox.Text != placeholders[SmallImageTextBox])
+                {
+                    smallImageKey = SmallImageTextBox.Text;
+                }
+
+                if (placeholders.ContainsKey(SmallImageText) & SmallImageText.Text != placeholders[SmallImageText])
+                {
+                    smallImageText = SmallImageText.Text;
+                }
+
+
+                string bigImageKey1 = bigImageKey;
+                string bigImageText1 = bigImageText;
+                string smallImageKey1 = smallImageKey;
+                string smallImageText1 = smallImageText;
+                string stateText = state;
+                string detailsText = details;
+                DateTime CURRENTTIMESTAMPS = timestampDate;
+                List<DiscordRPC.Button> buttons1 = buttons;
+
+
+                // The small image key is sent as null rather than as an empty or whitespace string.
+                // Every other field may be sent as an empty string.
+                client.SetPresence(new RichPresence
+                {
+                    Details = detailsText,
+                    State = stateText,
+                    Timestamps = new DiscordRPC.Timestamps(CURRENTTIMESTAMPS),
+                    Buttons = buttons1.ToArray(),
+                    Assets = new DiscordRPC.Assets
+                    {
+                        LargeImageKey = bigImageKey1,
+                        LargeImageText = bigImageText1,
+                        SmallImageKey = !string.IsNullOrWhiteSpace(smallImageKey1) ? smallImageKey1 : null,
+                        SmallImageText = smallImageText1
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Presence not sent: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
 
         }
@@ -434,10 +445,14 @@ namespace Discord_RPC_Editor
                     if (tb != null)
                     {
                         tb.Text = kvp.Value;
-                        // Only change text color if it differs from the placeholder
+                        // Black for real text, gray again for placeholder text
                         if (placeholders.ContainsKey(tb) & tb.Text != placeholders[tb])
                         {
                             tb.ForeColor = Color.Black;
+                        }
+                        else
+                        {
+                            tb.ForeColor = Color.Gray;
                         }
                     }
                 }

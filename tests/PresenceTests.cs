@@ -103,6 +103,29 @@ namespace Discord_RPC_Editor.Tests
         }
 
         [Fact]
+        public void Launch_AgainEndsThePreviousClient()
+        {
+            Launch("523456789012345678");
+            Launch("623456789012345678");
+            Assert.Equal("523456789012345678", Poll(left));
+        }
+
+        [Fact]
+        public void Launch_ShowsAnErrorForValuesThatCannotBeSent()
+        {
+            ui.Type("ClientIDBox", "723456789012345678");
+            ui.Type("TimestampBox", "1700000000000");
+            Assert.Equal("Error", ui.Click("button1"));
+
+            ui.Type("TimestampBox", "1700000000");
+            ui.Get<CheckBox>("ButtonCheck1").Checked = true;
+            ui.Type("Button1Text", "Join");
+            ui.Type("Button1URL", "example.com/join");
+            Assert.Equal("Error", ui.Click("button1"));
+            Assert.Empty(activities);
+        }
+
+        [Fact]
         public void Terminate_EndsTheLaunchedClientAndDoesNothingBefore()
         {
             ui.Click("KillPresenceButton");

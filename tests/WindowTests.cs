@@ -102,6 +102,8 @@ namespace Discord_RPC_Editor.Tests
             }
             using (var ui = new FormDriver(("Gaming.json", saved)))
             {
+                // A box typed into before the preset is applied turns gray again for its placeholder.
+                ui.Type("DetailsBox", "Playing");
                 Assert.NotNull(ui.ClosingDialog(() => ui.Get<ListBox>("SavedPresets").SelectedIndex = 0));
                 Assert.Equal("123456789", ui.Box("ClientIDBox").Text);
                 Assert.Equal("Ranked", ui.Box("StateBox").Text);
