@@ -284,30 +284,20 @@ namespace Discord_RPC_Editor
                 }
 
 
-                string bigImageKey1 = bigImageKey;
-                string bigImageText1 = bigImageText;
-                string smallImageKey1 = smallImageKey;
-                string smallImageText1 = smallImageText;
-                string stateText = state;
-                string detailsText = details;
-                DateTime CURRENTTIMESTAMPS = timestampDate;
-                List<DiscordRPC.Button> buttons1 = buttons;
-
-
                 // The small image key is sent as null rather than as an empty or whitespace string.
                 // Every other field may be sent as an empty string.
                 client.SetPresence(new RichPresence
                 {
-                    Details = detailsText,
-                    State = stateText,
-                    Timestamps = new DiscordRPC.Timestamps(CURRENTTIMESTAMPS),
-                    Buttons = buttons1.ToArray(),
+                    Details = details,
+                    State = state,
+                    Timestamps = new DiscordRPC.Timestamps(timestampDate),
+                    Buttons = buttons.ToArray(),
                     Assets = new DiscordRPC.Assets
                     {
-                        LargeImageKey = bigImageKey1,
-                        LargeImageText = bigImageText1,
-                        SmallImageKey = !string.IsNullOrWhiteSpace(smallImageKey1) ? smallImageKey1 : null,
-                        SmallImageText = smallImageText1
+                        LargeImageKey = bigImageKey,
+                        LargeImageText = bigImageText,
+                        SmallImageKey = !string.IsNullOrWhiteSpace(smallImageKey) ? smallImageKey : null,
+                        SmallImageText = smallImageText
                     }
                 });
             }
